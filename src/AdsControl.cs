@@ -66,6 +66,11 @@ public class AdsControl : MonoBehaviour
         }
 
         _isLoading = true;
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
+
         interstitial = new InterstitialAd(adFull);
         interstitial.OnAdClosed += (sender, args) =>
         {

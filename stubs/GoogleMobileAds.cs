@@ -75,4 +75,8 @@ public class InterstitialAd
         Host.Log("interstitial shown");
         OnAdClosed(this, null);
     }
+
+    public void Destroy()
+    {
+    }
 }
