@@ -10,7 +10,7 @@ public class LoadingPage : MonoBehaviour
 {
     public Text TxtLoading;
 
-    private bool _isFristShow;
+    private bool _isFirstShow;
     public Animator Anim;
 
     #region Unity Lifecycle
@@ -52,7 +52,7 @@ public class LoadingPage : MonoBehaviour
     private void Update()
     {
         // The flag is set before HidePage so Update starts the hide coroutine only once.
-        if (_isFristShow)
+        if (_isFirstShow)
             return;
 
         // Time.time counts seconds from app start, not from when this page became active, so the 3
@@ -64,14 +64,14 @@ public class LoadingPage : MonoBehaviour
         // InterHasShow.
         if (Time.time >= 5)
         {
-            _isFristShow = true;
+            _isFirstShow = true;
             HidePage();
             return;
         }
 
         if (AdsControl.Ins.InterHasShow())
         {
-            _isFristShow = true;
+            _isFirstShow = true;
             HidePage();
         }
     }
