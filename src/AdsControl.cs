@@ -25,12 +25,12 @@ public class AdsControl : MonoBehaviour
         RequestInterstitial();
     }
 
-    public void ShowInterstitial(Action c = null)
+    public void ShowInterstitial(Action callBack = null)
     {
-        // If no ad is loaded, nothing is shown and the callback c is never run.
+        // If no ad is loaded, nothing is shown and the callback is never run.
         if (interstitial.IsLoaded())
         {
-            _callBack = c;
+            _callBack = callBack;
             interstitial.Show();
         }
     }
@@ -125,9 +125,9 @@ public class AdsControl : MonoBehaviour
             {
                 // Screen height converted by AdUtility minus the 50-high banner places the banner
                 // against the bottom edge.
-                var hh = AdUtility.convert(Screen.height) - 50;
-                _adView.Show(hh);
-                _adView.Show(hh);
+                var bannerY = AdUtility.convert(Screen.height) - 50;
+                _adView.Show(bannerY);
+                _adView.Show(bannerY);
             });
 
             // A failed Audience Network load falls back to the Google banner.
