@@ -30,17 +30,13 @@ public class LoadingPage : MonoBehaviour
     /// <returns>IEnumerator for Unity coroutine</returns>
     IEnumerator RunLoading()
     {
-        string loading = "Loading...";
         while (true)
         {
-            loading = "Loading.  ";
-            TxtLoading.text = loading;
+            TxtLoading.text = "Loading.  ";
             yield return new WaitForSeconds(0.4f);
-            loading = "Loading.. ";
-            TxtLoading.text = loading;
+            TxtLoading.text = "Loading.. ";
             yield return new WaitForSeconds(0.4f);
-            loading = "Loading...";
-            TxtLoading.text = loading;
+            TxtLoading.text = "Loading...";
             yield return new WaitForSeconds(0.4f);
         }
     }
