@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // One class: the engine stand-in is static, so the tests run one at a time.
-public class JobTests
+public class SceneTests
 {
     StringWriter console;
 
